@@ -13,24 +13,19 @@ using System.Xml;
 using System.Xml.Xsl;
 using System.Text;
 
-using FT.OdinWebWeb;
 using FTWebControl;
-using FT.BasePage;
+using BasePage = FT.BasePage;
 using FT.UI;
-using FT.Reports;
-using FT.BrokerEntity;
 using FT.GenericBL;
 using FT.TradingBL;
-using FT.DirectoryBL;
-using FT.Utility;
-
-using NMICE.TradingBL;
 
 public partial class ExchangeMessages : System.Web.UI.Page
 {
     #region Protected variables
     protected string strCSS = LoadCSS.GetCSS();
     protected string strFlag = "0";
+    /// <summary>Seconds until the page reloads itself; 0 means no reload.</summary>
+    protected int timerInterval = 0;
     #endregion
 
     #region Constructors
@@ -63,6 +58,7 @@ public partial class ExchangeMessages : System.Web.UI.Page
                     Page.Response.Redirect(ApplicationPaths.ReLoginPath);
 
                 }
+                TraderId.Text = FT.SessionManager.GetLoggedinUser.UserId;
 
                 if (ConfigurationManager.AppSettings["InvokeRefreshTimer"].ToString() == "1")
                 {
@@ -283,12 +279,12 @@ public partial class ExchangeMessages : System.Web.UI.Page
             if (System.Configuration.ConfigurationManager.AppSettings["LocalXML"].ToString() == "1")
             {
                 xmlIncidents = TradingBLMethods.GetIncident(TraderId.Text + ".xml" + ApplicationPaths.IncidentLog, "Y",
-                                                          FTSessionMap.GetSessionValue(FT.BasePage.BasePage.CurrentSession, FT.BasePage.BasePage.CONTEXT_VALUE));
+                                                          FTSessionMap.GetSessionValue(FT.BasePage.CurrentSession, FT.BasePage.CONTEXT_VALUE));
             }
             else
             {
                 xmlIncidents = TradingBLMethods.GetIncident(TraderId.Text + ".xml" + ApplicationPaths.IncidentLog, "Y",
-                                                          FTSessionMap.GetSessionValue(FT.BasePage.BasePage.CurrentSession, FT.BasePage.BasePage.CONTEXT_VALUE));
+                                                          FTSessionMap.GetSessionValue(FT.BasePage.CurrentSession, FT.BasePage.CONTEXT_VALUE));
             }
 
             if (xmlIncidents.HasChildNodes)
@@ -417,12 +413,12 @@ public partial class ExchangeMessages : System.Web.UI.Page
             if (System.Configuration.ConfigurationManager.AppSettings["LocalXML"].ToString() == "1")
             {
                 xmlExchg = TradingBLMethods.GetIncident(TraderId.Text + ".xml" + ApplicationPaths.IncidentLog + exchangeRd, "",
-                                    FTSessionMap.GetSessionValue(FT.BasePage.BasePage.CurrentSession, FT.BasePage.BasePage.CONTEXT_VALUE));
+                                    FTSessionMap.GetSessionValue(FT.BasePage.CurrentSession, FT.BasePage.CONTEXT_VALUE));
             }
             else
             {
                 xmlExchg = TradingBLMethods.GetIncident(TraderId.Text + ".xml" + ApplicationPaths.IncidentLog + exchangeRd, "",
-                                    FTSessionMap.GetSessionValue(FT.BasePage.BasePage.CurrentSession, FT.BasePage.BasePage.CONTEXT_VALUE));
+                                    FTSessionMap.GetSessionValue(FT.BasePage.CurrentSession, FT.BasePage.CONTEXT_VALUE));
             }
 
             xslUrl = ApplicationPaths.XSLPath + "ExchangeMessagesTab.xsl";
@@ -520,6 +516,15 @@ public partial class ExchangeMessages : System.Web.UI.Page
 
     #region Dynamic Querystring Helpers
     /// <summary>
+    /// Closes the popup window and reloads the window that opened it.
+    /// </summary>
+    private void PopupHeaderReload(object sender, EventArgs e)
+    {
+        ClientScript.RegisterStartupScript(GetType(), "PopupHeaderReload", "if (window.opener) { window.opener.location.reload(); } window.close();", true);
+    }
+
+
+    /// <summary>
     /// This method is used to highlight the Exchange Messages that are reported within the configured number of hours
     /// </summary>
     private void FTReportGridUCReload(object sender, GridViewRowEventArgs e)
@@ -546,6 +551,12 @@ public partial class ExchangeMessages : System.Web.UI.Page
     }
     #endregion
     #region Web Form Designer generated code
+
+    override protected void OnInit(EventArgs e)
+    {
+        Page_Init(this, e);
+        base.OnInit(e);
+    }
 
     private void Page_Init(object sender, EventArgs e)
     {

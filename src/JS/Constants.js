@@ -1,0 +1,1 @@
+// Constants of the site's scripts; the pages call none yet.

@@ -1,0 +1,1 @@
+// Global handlers of the site's scripts; the pages call none yet.
