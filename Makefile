@@ -24,7 +24,8 @@ site: $(SITE)/bin/FT.dll $(SITE)/bin/FTWebControl.dll
 	rm -f $(SITE)/App_Data/ExchangeMessages.db
 	sqlite3 $(SITE)/App_Data/ExchangeMessages.db < src/App_Data/ExchangeMessages.sql
 
-test: site
+# The tests build and start a site of their own.
+test:
 	dotnet test tests/ExchangeMessages.Tests
 
 clean:

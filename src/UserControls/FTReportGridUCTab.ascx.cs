@@ -2,6 +2,7 @@ using System;
 using System.Configuration;
 using System.Data;
 using System.IO;
+using System.Net.Configuration;
 using System.Net.Mail;
 using System.Text;
 using System.Web.UI;
@@ -122,14 +123,18 @@ public partial class FTReportGridUCTab : System.Web.UI.UserControl
     {
         using (MailMessage mail = new MailMessage())
         {
+            // Mono's SmtpClient takes neither the sender nor the pickup folder from the settings.
+            SmtpSection settings = (SmtpSection)ConfigurationManager.GetSection("system.net/mailSettings/smtp");
+            mail.From = new MailAddress(settings.From);
             mail.To.Add(ConfigurationManager.AppSettings["ReportMailTo"]);
             mail.Subject = EmailSubject;
             mail.Body = writer.ToString();
             mail.IsBodyHtml = true;
             SmtpClient smtp = new SmtpClient();
-            if (smtp.DeliveryMethod == SmtpDeliveryMethod.SpecifiedPickupDirectory)
+            if (settings.DeliveryMethod == SmtpDeliveryMethod.SpecifiedPickupDirectory)
             {
-                smtp.PickupDirectoryLocation = Server.MapPath(smtp.PickupDirectoryLocation);
+                smtp.DeliveryMethod = settings.DeliveryMethod;
+                smtp.PickupDirectoryLocation = Server.MapPath(settings.SpecifiedPickupDirectory.PickupDirectoryLocation);
             }
             smtp.Send(mail);
         }
