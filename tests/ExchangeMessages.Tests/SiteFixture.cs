@@ -26,7 +26,7 @@ namespace ExchangeMessages.Tests
             Root = AppContext.BaseDirectory;
             while (!File.Exists(Path.Combine(Root, "Makefile"))) Root = Path.GetDirectoryName(Root);
             Dir = Directory.CreateTempSubdirectory("exchmsg").FullName;
-            File.SetUnixFileMode(Dir, (UnixFileMode)0b111_101_101); // nginx's workers read the trading folder
+            Run("chmod", "755 " + Dir); // nginx's workers read the trading folder
             Site = Path.Combine(Dir, "site");
             Trading = Path.Combine(Dir, "trading");
             Directory.CreateDirectory(Trading);

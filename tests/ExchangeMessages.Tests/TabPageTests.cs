@@ -33,6 +33,14 @@ namespace ExchangeMessages.Tests
         }
 
         [Fact]
+        public void ShowsAnErrorPageWhenTheTradingServerFails()
+        {
+            string html = new Browser(site).SignIn("T9", "NSE").Get(Page);
+            Assert.Matches("<title>Error</title>.*404", html);
+            Assert.Contains("ErrorPageRedirect: Exception:", site.ErrorLog);
+        }
+
+        [Fact]
         public void SendsTheSignedOutToTheSignInPage()
         {
             Browser browser = new Browser(site);
