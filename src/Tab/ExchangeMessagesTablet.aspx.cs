@@ -447,7 +447,7 @@ public partial class ExchangeMessages : System.Web.UI.Page
                         System.DateTime systime;
                         systime = DateTime.Parse(FT.GenericBL.Constants.getServerTime(), System.Globalization.CultureInfo.CreateSpecificCulture("en-GB"));
                         systime = systime.AddHours(0 - Convert.ToInt32(hidResetflag.Value));//hrs to be subtracted
-                        hidtime.Value = systime.ToString();
+                        hidtime.Value = systime.ToString(System.Globalization.CultureInfo.InvariantCulture);
                         objxslTransform.Load(Server.MapPath(xslUrl));
                         DataTable dt = new System.Data.DataTable();
                         if (xmlExchg.DocumentElement != null && xmlExchg.DocumentElement.HasChildNodes)
@@ -468,6 +468,7 @@ public partial class ExchangeMessages : System.Web.UI.Page
                                 dt = dtData.Copy();
                                 dtData.Dispose();
                                 ViewState["objMessageTable"] = dt;
+                                dvGrid.Visible = true;
                                 FTReportGridUCTab userCtrlID = (FTReportGridUCTab)Page.FindControl("FTReportGridUC1");
 
                                 userCtrlID.GridPageSize = Convert.ToInt32(ConfigurationManager.AppSettings["EMMsgGridSize"].ToString());
