@@ -51,7 +51,7 @@ public partial class ExchangeMessages : FT.BasePage, System.Web.SessionState.IRe
                 {
                     // The value is HTML-decoded and trimmed, so the layout choice below is
                     // compared against clean text.
-                    strFlag = HttpUtility.HtmlDecode(Request.QueryString["iFlag"].ToString()).Trim();
+                    strFlag = HttpUtility.HtmlDecode(Request.QueryString["iFlag"]).Trim();
                 }
                 // "0" shows the exchange-link layout. Any other value shows the dropdown layout
                 // and hides the link-result header.
@@ -304,7 +304,7 @@ public partial class ExchangeMessages : FT.BasePage, System.Web.SessionState.IRe
         // through BindExchangeMessages.
         ViewState["_intLastExchangeID"] = ((int)FT.TradingBL.ExchangeSegment.NseCm);
         // Caption shown above the results for the chosen link.
-        lblExchMsg.Text = "NSE CASH".ToString();
+        lblExchMsg.Text = "NSE CASH";
 
     }
     protected void lnkNseDer_Click(object sender, EventArgs e)
@@ -313,7 +313,7 @@ public partial class ExchangeMessages : FT.BasePage, System.Web.SessionState.IRe
         objExchMsg = FT.TradingBL.Reports.GetExchangeMessages(FT.SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, ((int)FT.TradingBL.ExchangeSegment.NseFo), _intLastNoOfHours, 0);
         FTReportGridUC1.BindReportGrid(objExchMsg);
         ViewState["_intLastExchangeID"] = ((int)FT.TradingBL.ExchangeSegment.NseFo);
-        lblExchMsg.Text = "NSE DERIVATIVES".ToString();
+        lblExchMsg.Text = "NSE DERIVATIVES";
     }
     protected void lnkBseCash_Click(object sender, EventArgs e)
     {
@@ -321,7 +321,7 @@ public partial class ExchangeMessages : FT.BasePage, System.Web.SessionState.IRe
         objExchMsg = FT.TradingBL.Reports.GetExchangeMessages(FT.SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, ((int)FT.TradingBL.ExchangeSegment.BseCm), _intLastNoOfHours, 0);
         FTReportGridUC1.BindReportGrid(objExchMsg);
         ViewState["_intLastExchangeID"] = ((int)FT.TradingBL.ExchangeSegment.BseCm);
-        lblExchMsg.Text = "BSE CASH".ToString();
+        lblExchMsg.Text = "BSE CASH";
     }
     protected void lnkBseDer_Click(object sender, EventArgs e)
     {
@@ -329,7 +329,7 @@ public partial class ExchangeMessages : FT.BasePage, System.Web.SessionState.IRe
         objExchMsg = FT.TradingBL.Reports.GetExchangeMessages(FT.SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, ((int)FT.TradingBL.ExchangeSegment.BseFo), _intLastNoOfHours, 0);
         FTReportGridUC1.BindReportGrid(objExchMsg);
         ViewState["_intLastExchangeID"] = ((int)FT.TradingBL.ExchangeSegment.BseFo);
-        lblExchMsg.Text = "BSE DERIVATIVES".ToString();
+        lblExchMsg.Text = "BSE DERIVATIVES";
     }
     protected void lnkMcxFut_Click(object sender, EventArgs e)
     {
@@ -337,7 +337,7 @@ public partial class ExchangeMessages : FT.BasePage, System.Web.SessionState.IRe
         objExchMsg = FT.TradingBL.Reports.GetExchangeMessages(FT.SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, ((int)FT.TradingBL.ExchangeSegment.McxFo), _intLastNoOfHours, 0);
         FTReportGridUC1.BindReportGrid(objExchMsg);
         ViewState["_intLastExchangeID"] = ((int)FT.TradingBL.ExchangeSegment.McxFo);
-        lblExchMsg.Text = "MCX".ToString();
+        lblExchMsg.Text = "MCX";
     }
     protected void lnkDGCXFut_Click(object sender, EventArgs e)
     {
@@ -345,7 +345,7 @@ public partial class ExchangeMessages : FT.BasePage, System.Web.SessionState.IRe
         objExchMsg = FT.TradingBL.Reports.GetExchangeMessages(FT.SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, ((int)FT.TradingBL.ExchangeSegment.McxSxFo), _intLastNoOfHours, 0);
         FTReportGridUC1.BindReportGrid(objExchMsg);
         ViewState["_intLastExchangeID"] = ((int)FT.TradingBL.ExchangeSegment.McxSxFo);
-        lblExchMsg.Text = "DGCX".ToString();
+        lblExchMsg.Text = "DGCX";
     }
     protected void lnkBFXFut_Click(object sender, EventArgs e)
     {
@@ -353,7 +353,7 @@ public partial class ExchangeMessages : FT.BasePage, System.Web.SessionState.IRe
         objExchMsg = FT.TradingBL.Reports.GetExchangeMessages(FT.SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, ((int)FT.TradingBL.ExchangeSegment.McxSxIdxFo), _intLastNoOfHours, 0);
         FTReportGridUC1.BindReportGrid(objExchMsg);
         ViewState["_intLastExchangeID"] = ((int)FT.TradingBL.ExchangeSegment.McxSxIdxFo);
-        lblExchMsg.Text = "BFX".ToString();
+        lblExchMsg.Text = "BFX";
     }
     protected void lnkNSEOTS_Click(object sender, EventArgs e)
     {
@@ -361,7 +361,7 @@ public partial class ExchangeMessages : FT.BasePage, System.Web.SessionState.IRe
         objExchMsg = FT.TradingBL.Reports.GetExchangeMessages(FT.SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, ((int)FT.TradingBL.ExchangeSegment.NseOtseq), _intLastNoOfHours, 0);
         FTReportGridUC1.BindReportGrid(objExchMsg);
         ViewState["_intLastExchangeID"] = ((int)FT.TradingBL.ExchangeSegment.NseOtseq);
-        lblExchMsg.Text = "NSE-OTS".ToString();
+        lblExchMsg.Text = "NSE-OTS";
     }
     protected void lnkUCXFut_Click(object sender, EventArgs e)
     {
@@ -369,7 +369,7 @@ public partial class ExchangeMessages : FT.BasePage, System.Web.SessionState.IRe
         objExchMsg = FT.TradingBL.Reports.GetExchangeMessages(FT.SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, ((int)FT.TradingBL.ExchangeSegment.McxSxFo1), _intLastNoOfHours, 0);
         FTReportGridUC1.BindReportGrid(objExchMsg);
         ViewState["_intLastExchangeID"] = ((int)FT.TradingBL.ExchangeSegment.McxSxFo1);
-        lblExchMsg.Text = "UCX".ToString();
+        lblExchMsg.Text = "UCX";
     }
     protected void lnkNCDEXFut_Click(object sender, EventArgs e)
     {
@@ -377,7 +377,7 @@ public partial class ExchangeMessages : FT.BasePage, System.Web.SessionState.IRe
         objExchMsg = FT.TradingBL.Reports.GetExchangeMessages(FT.SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, ((int)FT.TradingBL.ExchangeSegment.Ncdex), _intLastNoOfHours, 0);
         FTReportGridUC1.BindReportGrid(objExchMsg);
         ViewState["_intLastExchangeID"] = ((int)FT.TradingBL.ExchangeSegment.Ncdex);
-        lblExchMsg.Text = "NCDEX".ToString();
+        lblExchMsg.Text = "NCDEX";
     }
     protected void lnkMCXSXCurFut_Click(object sender, EventArgs e)
     {
@@ -385,7 +385,7 @@ public partial class ExchangeMessages : FT.BasePage, System.Web.SessionState.IRe
         objExchMsg = FT.TradingBL.Reports.GetExchangeMessages(FT.SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, ((int)FT.TradingBL.ExchangeSegment.McxSxCurFo), _intLastNoOfHours, 0);
         FTReportGridUC1.BindReportGrid(objExchMsg);
         ViewState["_intLastExchangeID"] = ((int)FT.TradingBL.ExchangeSegment.McxSxCurFo);
-        lblExchMsg.Text = "MSE".ToString();
+        lblExchMsg.Text = "MSE";
     }
     protected void lnkNSECDS_Click(object sender, EventArgs e)
     {
@@ -393,7 +393,7 @@ public partial class ExchangeMessages : FT.BasePage, System.Web.SessionState.IRe
         objExchMsg = FT.TradingBL.Reports.GetExchangeMessages(FT.SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, ((int)FT.TradingBL.ExchangeSegment.NseCd), _intLastNoOfHours, 0);
         FTReportGridUC1.BindReportGrid(objExchMsg);
         ViewState["_intLastExchangeID"] = ((int)FT.TradingBL.ExchangeSegment.NseCd);
-        lblExchMsg.Text = "NSECDS".ToString();
+        lblExchMsg.Text = "NSECDS";
     }
     protected void lnkMCXSXEq_Click(object sender, EventArgs e)
     {
@@ -401,7 +401,7 @@ public partial class ExchangeMessages : FT.BasePage, System.Web.SessionState.IRe
         objExchMsg = FT.TradingBL.Reports.GetExchangeMessages(FT.SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, ((int)FT.TradingBL.ExchangeSegment.McxSxCm), _intLastNoOfHours, 0);
         FTReportGridUC1.BindReportGrid(objExchMsg);
         ViewState["_intLastExchangeID"] = ((int)FT.TradingBL.ExchangeSegment.McxSxCm);
-        lblExchMsg.Text = "MSE CASH".ToString();
+        lblExchMsg.Text = "MSE CASH";
     }
     protected void lnkMCXSXFao_Click(object sender, EventArgs e)
     {
@@ -409,7 +409,7 @@ public partial class ExchangeMessages : FT.BasePage, System.Web.SessionState.IRe
         objExchMsg = FT.TradingBL.Reports.GetExchangeMessages(FT.SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, ((int)FT.TradingBL.ExchangeSegment.McxSxFo2), _intLastNoOfHours, 0);
         FTReportGridUC1.BindReportGrid(objExchMsg);
         ViewState["_intLastExchangeID"] = ((int)FT.TradingBL.ExchangeSegment.McxSxFo2);
-        lblExchMsg.Text = "MSE DERIVATIVES".ToString();
+        lblExchMsg.Text = "MSE DERIVATIVES";
     }
     protected void lnkDSEEQ_Click(object sender, EventArgs e)
     {
@@ -417,7 +417,7 @@ public partial class ExchangeMessages : FT.BasePage, System.Web.SessionState.IRe
         objExchMsg = FT.TradingBL.Reports.GetExchangeMessages(FT.SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, ((int)FT.TradingBL.ExchangeSegment.MstarCm), _intLastNoOfHours, 0);
         FTReportGridUC1.BindReportGrid(objExchMsg);
         ViewState["_intLastExchangeID"] = ((int)FT.TradingBL.ExchangeSegment.MstarCm);
-        lblExchMsg.Text = "DSE".ToString();
+        lblExchMsg.Text = "DSE";
     }
     protected void lnkNMCEFUT_Click(object sender, EventArgs e)
     {
@@ -425,7 +425,7 @@ public partial class ExchangeMessages : FT.BasePage, System.Web.SessionState.IRe
         objExchMsg = FT.TradingBL.Reports.GetExchangeMessages(FT.SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, ((int)FT.TradingBL.ExchangeSegment.McxSxFo3), _intLastNoOfHours, 0);
         FTReportGridUC1.BindReportGrid(objExchMsg);
         ViewState["_intLastExchangeID"] = ((int)FT.TradingBL.ExchangeSegment.McxSxFo3);
-        lblExchMsg.Text = "BSECOMM".ToString();
+        lblExchMsg.Text = "BSECOMM";
     }
     protected void lnkNSELSpt_Click(object sender, EventArgs e)
     {
@@ -433,6 +433,6 @@ public partial class ExchangeMessages : FT.BasePage, System.Web.SessionState.IRe
         objExchMsg = FT.TradingBL.Reports.GetExchangeMessages(FT.SessionManager.GetLoggedinUser.UserInfo.OCProfileDBConString, ((int)FT.TradingBL.ExchangeSegment.NseSl), _intLastNoOfHours, 0);
         FTReportGridUC1.BindReportGrid(objExchMsg);
         ViewState["_intLastExchangeID"] = ((int)FT.TradingBL.ExchangeSegment.NseSl);
-        lblExchMsg.Text = "NSEL".ToString();
+        lblExchMsg.Text = "NSEL";
     }
 }
