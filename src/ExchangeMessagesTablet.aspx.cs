@@ -214,8 +214,7 @@ public partial class ExchangeMessages : FT.BasePage, System.Web.SessionState.IRe
             // column text the data source produced.
             for (int i = 0; i < e.Row.Cells.Count; i++)
             {
-                string StrCNames = FT.GenericBL.ResourceManager.GetCultureSpecificNames(e.Row.Cells[i].Text);
-                e.Row.Cells[i].Text = StrCNames;
+                e.Row.Cells[i].Text = FT.GenericBL.ResourceManager.GetCultureSpecificNames(e.Row.Cells[i].Text);
             }
         }
     }
