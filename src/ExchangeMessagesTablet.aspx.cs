@@ -241,8 +241,8 @@ public partial class ExchangeMessages : FT.BasePage, System.Web.SessionState.IRe
             FTReportGridUC1.GridPaging = false;
             // A border is set only for the exported copy; the e-mail path does not set it.
             FTReportGridUC1.BorderWidth = 1;
-            DataTable dtOrders = BindExchangeMessages();
-            FTReportGridUC1.BindReportGrid(dtOrders);
+            DataTable dtExchMsg = BindExchangeMessages();
+            FTReportGridUC1.BindReportGrid(dtExchMsg);
             // The grid is rendered into memory, and the resulting HTML is handed to the export.
             System.IO.StringWriter oStringWriter = new System.IO.StringWriter();
             System.Web.UI.HtmlTextWriter oHtmlTextWriter = new System.Web.UI.HtmlTextWriter(oStringWriter);
@@ -251,7 +251,7 @@ public partial class ExchangeMessages : FT.BasePage, System.Web.SessionState.IRe
             FTReportGridUC1.GridPaging = true;
             // The rendered HTML and the DataTable are both passed, so the export can use either
             // form.
-            FTReportGridUC1.ExportReportGrid(oStringWriter, dtOrders, "ExchangeMessages");
+            FTReportGridUC1.ExportReportGrid(oStringWriter, dtExchMsg, "ExchangeMessages");
         }
         catch (Exception ex)
         {
@@ -273,8 +273,8 @@ public partial class ExchangeMessages : FT.BasePage, System.Web.SessionState.IRe
         try
         {
             FTReportGridUC1.GridPaging = false;
-            DataTable dtOrders = BindExchangeMessages();
-            FTReportGridUC1.BindReportGrid(dtOrders);
+            DataTable dtExchMsg = BindExchangeMessages();
+            FTReportGridUC1.BindReportGrid(dtExchMsg);
             System.IO.StringWriter oStringWriter = new System.IO.StringWriter();
             System.Web.UI.HtmlTextWriter oHtmlTextWriter = new System.Web.UI.HtmlTextWriter(oStringWriter);
 
@@ -282,7 +282,7 @@ public partial class ExchangeMessages : FT.BasePage, System.Web.SessionState.IRe
             FTReportGridUC1.GridPaging = true;
             FTReportGridUC1.EmailSubject = "Exchange Messages";
             // The subject has to be set before EmailReportGrid is called, so the mail carries it.
-            FTReportGridUC1.EmailReportGrid(oStringWriter, dtOrders);
+            FTReportGridUC1.EmailReportGrid(oStringWriter, dtExchMsg);
             // Only the e-mail path closes the writer after use.
             oStringWriter.Close();
         }
