@@ -102,10 +102,10 @@ public partial class ExchangeMessages : System.Web.UI.Page
         }
         finally
         {
-            FTReportGridUCTab basepage = (FTReportGridUCTab)Page.FindControl("FTReportGridUC1");
-            if (basepage != null)
+            FTReportGridUCTab userCtrlID = (FTReportGridUCTab)Page.FindControl("FTReportGridUC1");
+            if (userCtrlID != null)
             {
-                basepage.FTGridReportEvent += new FTReportGridUCTab.FTGridReportHandler(this.FTReportGridUCReload);
+                userCtrlID.FTGridReportEvent += new FTReportGridUCTab.FTGridReportHandler(this.FTReportGridUCReload);
             }
 
             PopupHeader userctrlPH = (PopupHeader)Page.FindControl("PopupHeader1");
@@ -562,10 +562,10 @@ public partial class ExchangeMessages : System.Web.UI.Page
     private void Page_Init(object sender, EventArgs e)
     {
         InitializeComponent();
-        FTReportGridUCTab basepage = (FTReportGridUCTab)Page.FindControl("FTReportGridUC1");
-        if (basepage != null)
+        FTReportGridUCTab userCtrlID = (FTReportGridUCTab)Page.FindControl("FTReportGridUC1");
+        if (userCtrlID != null)
         {
-            basepage.FTGridReportEvent += new FTReportGridUCTab.FTGridReportHandler(this.FTReportGridUCReload);
+            userCtrlID.FTGridReportEvent += new FTReportGridUCTab.FTGridReportHandler(this.FTReportGridUCReload);
         }
 
         PopupHeader userctrlPH = (PopupHeader)Page.FindControl("PopupHeader1");
