@@ -50,7 +50,7 @@ public partial class ExchangeMessages : System.Web.UI.Page
             {
                 if (Request.Params["timer"] != null)
                 {
-                    timerInterval = Convert.ToInt32(Request.Params["timer"].ToString());
+                    timerInterval = Convert.ToInt32(Request.Params["timer"]);
                 }
 
                 if (Session["SessionUser"] == null)
@@ -463,7 +463,7 @@ public partial class ExchangeMessages : System.Web.UI.Page
                                 DataTable dtData = dt.Clone();
                                 for (int i = 0; i <= foundRows.GetUpperBound(0); i++)
                                 {
-                                    dtData.ImportRow((DataRow)foundRows[i]);
+                                    dtData.ImportRow(foundRows[i]);
                                 }
                                 dt = dtData.Copy();
                                 dtData.Dispose();
