@@ -245,7 +245,7 @@ public partial class ExchangeMessages : System.Web.UI.Page
         {
             if (xmlExchanges.HasChildNodes)
             {
-                DataSet ds = BindDuration();
+                BindDuration();
 
                 BindIncidents();
             }
@@ -534,10 +534,8 @@ public partial class ExchangeMessages : System.Web.UI.Page
         {
             if (e.Row.RowType == DataControlRowType.DataRow)
             {
-                DateTime systime;
-                systime = DateTime.Parse(FT.GenericBL.Constants.getServerTime(), System.Globalization.CultureInfo.CreateSpecificCulture("en-GB"));
                 DateTime dtDate = Convert.ToDateTime(DataBinder.Eval(e.Row.DataItem, "TimeRaw"));
-                systime = DateTime.Now;
+                DateTime systime = DateTime.Now;
 
                 if (systime.Subtract(dtDate).TotalHours <= (System.Configuration.ConfigurationManager.AppSettings["ExchangeMessageHrs"].ToString() != null && System.Configuration.ConfigurationManager.AppSettings["ExchangeMessageHrs"].ToString() != "" ? Convert.ToDouble(System.Configuration.ConfigurationManager.AppSettings["ExchangeMessageHrs"].ToString()) : 0))
                 {
@@ -701,8 +699,7 @@ public partial class ExchangeMessages : System.Web.UI.Page
         }
         strDuration = QueryExtender.ReplaceHiddenValue(strDuration, htDuration);
         FT.DataExecution objExecu = new FT.DataExecution();
-        DataSet dsDuration = objExecu.ExecuteDataSet(strDuration);
-        return dsDuration;
+        return objExecu.ExecuteDataSet(strDuration);
 
     }
 
